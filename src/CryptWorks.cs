@@ -13,8 +13,8 @@ namespace Crypto
         private static byte[] RijndaelEncryptBytes(byte[] data, string password)
         {
             SymmetricAlgorithm algorithm = Rijndael.Create();
-            var passwordDescryptor = new PasswordDeriveBytes(password, null);
-            ICryptoTransform transform = algorithm.CreateEncryptor(passwordDescryptor.GetBytes(128 / 8), new byte[128 / 8]);
+            var passwordDeriveBytes = new PasswordDeriveBytes(password, null);
+            ICryptoTransform transform = algorithm.CreateEncryptor(passwordDeriveBytes.GetBytes(128 / 8), new byte[128 / 8]);
 
             MemoryStream memoryStream = new MemoryStream();
             CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Write);
@@ -69,8 +69,8 @@ namespace Crypto
         private static CryptoStream RijndaelInternalDecrypt(byte[] data, string password)
         {
             SymmetricAlgorithm algorithm = Rijndael.Create();
-            var passwordDescryptor = new PasswordDeriveBytes(password, null);
-            ICryptoTransform transform = algorithm.CreateDecryptor(passwordDescryptor.GetBytes(128 / 8), new byte[128 / 8]);
+            var passwordDeriveBytes = new PasswordDeriveBytes(password, null);
+            ICryptoTransform transform = algorithm.CreateDecryptor(passwordDeriveBytes.GetBytes(128 / 8), new byte[128 / 8]);
             MemoryStream stream = new MemoryStream(data);
             return new CryptoStream(stream, transform, CryptoStreamMode.Read);
         }
